@@ -24,7 +24,7 @@ public class BackAndForth : Movement
         // Example: starting at x=2 with maxDistance 10 and startLeft off, the first target is x=12
         // and the far turn is at x=-8.
         targetPosition = (startLeft) ? initialPosition - (Vector3.right * maxDistance) : initialPosition + (Vector3.right * maxDistance); // Calculate target position based on maximum distance
-        movingLeft = !startLeft;
+        movingLeft = startLeft;
     }
     /// <summary>
     /// Inside FixedUpdate, Time.deltaTime returns the fixed timestep, so speed stays in units per

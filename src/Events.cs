@@ -51,3 +51,40 @@ public class RefillPaintEvent
         return "collected " + this.ammoToAdd + "ammo";
     }
 }
+public class CutsceneComplete { }
+public class ToggleWeaponEnabledEvent
+{
+    public bool weaponEnabled;
+    public ToggleWeaponEnabledEvent(bool _weaponEnabled)
+    {
+        this.weaponEnabled = _weaponEnabled;
+    }
+}
+public class HealthChangeEvent
+{
+    public GameObject recipient;
+    public int health;
+    public HealthChangeEvent(GameObject _recipient, int _health)
+    {
+        this.recipient = _recipient;
+        this.health = _health;
+    }
+}
+public class ShootEvent
+{
+    public int ammoRemaining;
+    public ShootEvent(int _ammoRemaining)
+    {
+        this.ammoRemaining = _ammoRemaining;
+    }
+}
+public class SoundEvent
+{
+    public AudioClip clip;
+    public SoundEvent(AudioClip _clip)
+    {
+        this.clip = _clip;
+    }
+}
+public class PlayerDeathEvent { }
+public class KeyCollected { }

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// Pause-menu button that loads the scene at build index 0.
 /// </summary>
-public class ExitMainMenu : MonoBehaviour, IPointerClickHandler
+public class ExitMainMenu : MonoBehaviour, IPointerClickHandler, IPointerEnterHandler, IPointerExitHandler
 {
     /// <summary>
     /// Enter and exit switch the weapon off and back on while the pointer is over this element.
