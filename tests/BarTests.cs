@@ -30,6 +30,7 @@ public class BarTests : SceneTest
         EventBus.Publish(new RefillPaintEvent(25));
         Assert.Equal(0.65f, slider.value);
         EventBus.Publish(new RefillPaintEvent(50));
+        Assert.Equal(1f, slider.value);
         EventBus.Publish(new RefillPaintEvent(-10));
         Assert.Equal(0.9f, slider.value);
         EventBus.Publish(new RefillPaintEvent(-200));
