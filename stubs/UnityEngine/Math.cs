@@ -49,12 +49,13 @@ namespace UnityEngine
             Vector3 from = a.normalized;
             Vector3 to = b.normalized;
             float angle = MathF.Acos(Mathf.Clamp(from.x * to.x + from.y * to.y + from.z * to.z, -1f, 1f));
-            if (from == zero || to == zero || MathF.Sin(angle) < 1e-5f)
+            float sinAngle = MathF.Sin(angle);
+            if (from == zero || to == zero || sinAngle < 1e-5f)
             {
                 // No angle to turn through: move along the straight line.
                 return a + (b - a) * t;
             }
-            Vector3 direction = (from * MathF.Sin((1f - t) * angle) + to * MathF.Sin(t * angle)) / MathF.Sin(angle);
+            Vector3 direction = (from * MathF.Sin((1f - t) * angle) + to * MathF.Sin(t * angle)) / sinAngle;
             return direction * (a.magnitude + (b.magnitude - a.magnitude) * t);
         }
     }
