@@ -25,4 +25,9 @@ public class AnyButtonPlay : MonoBehaviour
         // Loads the next scene in build order.
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
     }
+
+    private void OnDestroy()
+    {
+        EventBus.Unsubscribe(cutscene_subscription);
+    }
 }

@@ -30,9 +30,9 @@ public class Follow : MonoBehaviour
         {
             Vector3 newPos = target.position + offset; //offsets direction desired of attached gameobject
 
-            // Slerp clamps t to 0..1. At followSpeed 2 and 60 fps, t is about 0.033, which closes
+            // Lerp clamps t to 0..1. At followSpeed 2 and 60 fps, t is about 0.033, which closes
             // roughly 3% of the gap each frame.
-            transform.position = Vector3.Slerp(transform.position, newPos, followSpeed * Time.deltaTime);
+            transform.position = Vector3.Lerp(transform.position, newPos, followSpeed * Time.deltaTime);
         }
     }
 }

@@ -94,6 +94,13 @@ public class PlayerAnim : MonoBehaviour
         anim.SetTrigger("Dead");
     }
 
+    private void OnDestroy()
+    {
+        EventBus.Unsubscribe(player_run_event_subscription);
+        EventBus.Unsubscribe(player_jump_event_subscription);
+        EventBus.Unsubscribe(death_subscription);
+    }
+
     /// <summary>
     /// Clears a Jump trigger that is still pending, so it does not fire later.
     /// </summary>

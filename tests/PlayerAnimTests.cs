@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class PlayerAnimTests : SceneTest
@@ -29,5 +30,10 @@ public class PlayerAnimTests : SceneTest
         EventBus.Publish(new PlayerJumpEvent(new Vector3(-1f, 1f, 0f)));
         Assert.True(anim.GetBool("Dead"));
         Assert.False(anim.GetBool("Running") || anim.GetBool("Jump") || rend.flipX);
+
+        anim.ResetTrigger("Dead");
+        SceneManager.LoadScene(1);
+        EventBus.Publish(new PlayerDeathEvent());
+        Assert.False(anim.GetBool("Dead"));
     }
 }

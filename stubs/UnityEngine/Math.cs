@@ -42,21 +42,10 @@ namespace UnityEngine
             return distance <= maxDistanceDelta || distance == 0f ? target : current + toTarget / distance * maxDistanceDelta;
         }
 
-        // Turns the direction by angle and changes the length linearly; t is clamped to 0..1.
-        public static Vector3 Slerp(Vector3 a, Vector3 b, float t)
+        // t is clamped to 0..1.
+        public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
         {
-            t = Mathf.Clamp(t, 0f, 1f);
-            Vector3 from = a.normalized;
-            Vector3 to = b.normalized;
-            float angle = MathF.Acos(Mathf.Clamp(from.x * to.x + from.y * to.y + from.z * to.z, -1f, 1f));
-            float sinAngle = MathF.Sin(angle);
-            if (from == zero || to == zero || sinAngle < 1e-5f)
-            {
-                // No angle to turn through: move along the straight line.
-                return a + (b - a) * t;
-            }
-            Vector3 direction = (from * MathF.Sin((1f - t) * angle) + to * MathF.Sin(t * angle)) / sinAngle;
-            return direction * (a.magnitude + (b.magnitude - a.magnitude) * t);
+            return a + (b - a) * Mathf.Clamp(t, 0f, 1f);
         }
     }
 
